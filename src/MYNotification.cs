@@ -33,7 +33,7 @@ public class MYNotification : MonoBehaviour {
 
 				// The stored index wraps after 2, keeping it inside the three messages and
 				// rotating them across sends and launches.
-				if (PlayerPrefs.GetInt ("notificaiton") == 2) {
+				if (PlayerPrefs.GetInt ("notificaiton") == 3) {
 					PlayerPrefs.SetInt ("notificaiton", 0);
 				}
 				NotificationParams notificationParams = new NotificationParams
