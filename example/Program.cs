@@ -27,7 +27,7 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null) {
 
 	Console.WriteLine("[" + Engine.Scenes[Application.loadedLevel].name + "] " + string.Join(" | ",
 		Object.FindObjectsOfType<Behaviour>().Where(b => b is Button || b is Text)
-			.Select(b => b is Text text ? text.gameObject.name + ": " + text.text?.Replace('\n', ' ') : "(" + b.gameObject.name + ")")));
+			.Select(b => b is Text text ? text.gameObject.name + ": " + text.text?.Replace('\n', ' ') : "(" + b.gameObject.name + (((Button)b).interactable ? ")" : ", locked)"))));
 	PlayerController player = Object.FindObjectOfType<PlayerController>();
 	StandSpawner spawner = Object.FindObjectOfType<StandSpawner>();
 	if (player != null && spawner != null && spawner.nextStand != null) {

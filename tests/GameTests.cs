@@ -104,6 +104,9 @@ public class GameTests
 		Engine.Click("Exit");
 		Engine.Click("No");
 		Assert.False(Shown("ExitPanel"));
+		Engine.Click("Exit");
+		Engine.Click("Yes");
+		Assert.True(Engine.HasQuit);
 
 		Engine.Click("Play");
 		Assert.Equal("Game", Scene);
