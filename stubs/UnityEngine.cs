@@ -55,11 +55,10 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool kept;
-		bool active = true;
 
 		public Transform transform { get; }
-		public bool activeSelf => active;
-		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool activeSelf { get; private set; } = true;
+		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public GameObject(string name)
 		{
@@ -75,7 +74,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			HashSet<GameObject> before = new HashSet<GameObject>(Engine.objects.Where(o => o.activeInHierarchy));
-			active = value;
+			activeSelf = value;
 			foreach (GameObject o in Engine.objects.ToArray())
 				if (o.activeInHierarchy && !before.Contains(o))
 					o.components.ToList().ForEach(c => c.Enable());
