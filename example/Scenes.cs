@@ -1,6 +1,5 @@
 // The engine's part that Unity's scene files hold: the four scenes in build order, each creating
 // and wiring its objects as the editor would. Art and sounds are blank placeholders.
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
