@@ -9,6 +9,8 @@ public class GameManager : Singleton<GameManager>
 	public bool isGameOver;
 	public int score;
 	public int bestScore;
+	// The part of score already added to BestScore2, so a game over after a continue adds only the new points.
+	public int savedScore;
 
 	public int rand;
 	public bool isPaused;
@@ -52,6 +54,7 @@ public class GameManager : Singleton<GameManager>
 		isGrowable=true;
 
 		score = 0;
+		savedScore = 0;
 		Singleton <SoundManager>.GetInstance().MakeClickSound();
 		Application.LoadLevel ("Game");
 	}
@@ -89,6 +92,7 @@ public class GameManager : Singleton<GameManager>
 		isPause = false;
 		isGameOver = false;
 		score = 0;
+		savedScore = 0;
 		Time.timeScale = 1;
 
 		Singleton <SoundManager>.GetInstance().MakeClickSound();
@@ -120,7 +124,8 @@ public class GameManager : Singleton<GameManager>
 		}
 		// BestScore2 is a running total: a stored 40 plus a score of 7 becomes 47.
 		int bestscoreTemp;
-		bestscoreTemp = PlayerPrefs.GetInt ("BestScore2") + score;
+		bestscoreTemp = PlayerPrefs.GetInt ("BestScore2") + score - savedScore;
+		savedScore = score;
 		PlayerPrefs.SetInt ("BestScore2", bestscoreTemp);
 	}
 

@@ -24,6 +24,9 @@ public class PausePanel : MonoBehaviour
         // Time scale persists across scene loads, so it is restored to 1 before leaving.
         Time.timeScale = 1;
         Singleton<GameManager>.GetInstance().isPaused = false;
+        Singleton<GameManager>.GetInstance().score = 0;
+        Singleton<GameManager>.GetInstance().savedScore = 0;
+        Singleton<GameManager>.GetInstance().isGameOver = false;
         Application.LoadLevel("Title");
     }
     public void Resume()
@@ -39,6 +42,9 @@ public class PausePanel : MonoBehaviour
 	{
 		Time.timeScale = 1;
 		Singleton<GameManager>.GetInstance().isPaused = false;
+		Singleton<GameManager>.GetInstance().score = 0;
+		Singleton<GameManager>.GetInstance().savedScore = 0;
+		Singleton<GameManager>.GetInstance().isGameOver = false;
 		Application.LoadLevel(Application.loadedLevel);
 	}
 

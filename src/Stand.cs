@@ -37,7 +37,7 @@ public class Stand : MonoBehaviour
 
     public void MoveDistance(float distance)
     {
-        transform.DOMoveX(transform.position.x - screenWidth, 0.5f).OnComplete(CheckDestroy);
+        transform.DOMoveX(transform.position.x - distance, 0.5f).OnComplete(CheckDestroy);
     }
 
     void OnDestroy()

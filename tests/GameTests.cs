@@ -148,6 +148,10 @@ public class GameTests
 		Assert.InRange(NextStand.position.x - NextStand.localScale.x / 2, Stick.parent.position.x, 5 * 9f / 16 - NextStand.localScale.x);
 		Assert.Equal(new[] { "sound: clickSound", "sound: growSound", "sound stops: growSound", "sound: landingSound", "sound: scoreSound" },
 			Engine.Log.Where(l => l.StartsWith("sound")));
+		float x = NextStand.position.x;
+		NextStand.GetComponent<Stand>().MoveDistance(1);
+		Wait(0.6f);
+		Assert.Equal(x - 1, NextStand.position.x, 4);
 	}
 
 	[Fact]
@@ -176,12 +180,13 @@ public class GameTests
 	{
 		ToGame();
 		Vector3 start = Player.position;
+		Turn(0.5f);
 		Turn(-1);
 		Engine.Click("Continue");
 		Wait(0.1f);
 		Assert.Equal((false, start.x, start.y), (Shown("GameOverPanel"), Player.position.x, Player.position.y));
 		Turn(-1);
-		Assert.Equal((true, false), (Shown("GameOverPanel"), Shown("Continue")));
+		Assert.Equal((true, false, 11), (Shown("GameOverPanel"), Shown("Continue"), Stored("BestScore2")));
 
 		Engine.Click("Restart");
 		Wait(0.6f);
@@ -220,6 +225,16 @@ public class GameTests
 		Engine.Click("Retry");
 		Assert.Equal((1f, "Game"), (Time.timeScale, Scene));
 		Assert.NotEqual(paused, Object.FindObjectOfType<Rotator>());
+
+		Wait(0.6f);
+		Turn(0.5f);
+		Turn(-1);
+		Engine.Click("Pause");
+		Engine.Click("Retry");
+		Wait(0.6f);
+		Press();
+		Wait(0.5f);
+		Assert.Equal((0, true), (GameManager.GetInstance().score, Stick.localScale.y > 0));
 	}
 
 	[Fact]
