@@ -13,7 +13,7 @@ public class Continue : MonoBehaviour {
 	/// Only ContinueFunc clears this, so the continue button is offered once per lifetime of this
 	/// component.
 	/// </summary>
-	bool flag = true;
+	bool canContinue = true;
 
 	public GameObject ContinueBtn;
 
@@ -31,7 +31,7 @@ public class Continue : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (flag)
+        if (canContinue)
         {
           ContinueBtn.SetActive(true);  
         }
@@ -47,7 +47,7 @@ public class Continue : MonoBehaviour {
 	{
        
         FindObjectOfType<PlayerController>().Reset2();
-		flag = false;
+		canContinue = false;
 
 		gameOverPanel.SetActive (false);
 		FindObjectOfType<GameManager> ().isGameOver = false;

@@ -19,7 +19,7 @@ public class GameManager : Singleton<GameManager>
 	public bool isGrowable=true;
 	public bool flag=true;
 
-	public int c=1;
+	public int adCounter=1;
 
 	// Use this for initialization
 	void Start () {

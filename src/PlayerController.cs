@@ -50,15 +50,15 @@ public class PlayerController : MonoBehaviour
         SoundManager.GetInstance().MakeDeadSound();
         gameUI.GameOver();
 
-        // c alternates between 1 and 2 on each loss, so the ad shows on every second loss.
+        // adCounter alternates between 1 and 2 on each loss, so the ad shows on every second loss.
         // Requesting right after showing loads the next ad.
-        if(GameManager.GetInstance().c==1){
+        if(GameManager.GetInstance().adCounter==1){
         FindObjectOfType<GoogleMobileAdsDemoScript>().ShowInterstitial();
         FindObjectOfType<GoogleMobileAdsDemoScript>().RequestInterstitial();
-        GameManager.GetInstance().c = 2;
+        GameManager.GetInstance().adCounter = 2;
         }
         else
-        GameManager.GetInstance().c = 1;
+        GameManager.GetInstance().adCounter = 1;
     }
 
     void Reset()
