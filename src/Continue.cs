@@ -46,7 +46,7 @@ public class Continue : MonoBehaviour {
 	public void ContinueFunc()
 	{
        
-        FindObjectOfType<PlayerController>().Reset2();
+        FindObjectOfType<PlayerController>().ResetAtOnce();
 		canContinue = false;
 
 		gameOverPanel.SetActive (false);

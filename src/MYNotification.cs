@@ -19,13 +19,13 @@ public class MYNotification : MonoBehaviour {
 			// to them.
 			NotificationManager.CancelAll ();
 		
-			StartCoroutine (SendNotificaionsSYS ());
+			StartCoroutine (SendNotifications ());
 	}
 	
 	
 	
 	
-	public IEnumerator SendNotificaionsSYS ()
+	public IEnumerator SendNotifications ()
 	{
 		// Five reminders a day apart: 24, 48, 72, 96 and 120 hours from now.
 		for (int i = 0; i < 5; i++) {

@@ -66,7 +66,7 @@ public class PlayerController : MonoBehaviour
         transform.DOMove(originalPos, 0.5f);
     }
 
-    public void Reset2()
+    public void ResetAtOnce()
     {
         // A zero duration snaps the player back instead of animating.
         transform.DOMove(originalPos, 0); 
