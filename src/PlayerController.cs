@@ -74,8 +74,6 @@ public class PlayerController : MonoBehaviour
 
     void AliveCheck()
     {
-        bool isAlive = false;
-
         animator.SetBool("go", false);
         Vector2 size;
         float left, right;

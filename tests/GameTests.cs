@@ -1,4 +1,4 @@
-// One short test a job, through the scenes as the start builds them, then the rules they rest on.
+// Tests through the scenes as the start builds them: what a player does, then the rules it rests on.
 // The engine stand-in is static, so the tests run one at a time, each from empty PlayerPrefs.
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
